@@ -106,6 +106,7 @@ public class VirtualJoystick : MonoBehaviour, IDragHandler, IPointerUpHandler, I
             case 5:
             case 6:
             case 7: //this switch case is for actual run of the game
+            case 8:
                 if (master.hideMode == 0 && master.controlIndex == 1) //dont show im on hide mode
                 {
                     joystickImg.enabled = true;

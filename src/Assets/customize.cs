@@ -59,6 +59,7 @@ public class customize : MonoBehaviour
 
     void colorChange()
     {
+        PlayerPrefs.SetInt("colorIndex", colorIndex);
         switch (colorIndex)
         {
             case 0:
