@@ -89,9 +89,9 @@ public class VirtualJoystick : MonoBehaviour, IDragHandler, IPointerUpHandler, I
         switch (master.diff)
         {
             case 0:
-            case 'a':
-            case 'b':
-            case 'c': //this switch case is for the menu game play
+            case 97:
+            case 98:
+            case 99: //this switch case is for the menu game play
                 joystickImg.enabled = false;
                 joystickImg2.enabled = false;
                 movePadO.GetComponent<Image>().enabled = false;
