@@ -108,7 +108,7 @@ public class MGO : MonoBehaviour
         PlayerPrefs.SetInt("controlIndexVal", 0);
         controlIndex = PlayerPrefs.GetInt("controlIndexVal");
 
-        ((Image)GameObject.Find("c00").GetComponent<Image>()).enabled = true;
+        GameObject.Find("c00").GetComponent<Image>().enabled = true;
         jumpBtnPress = false;
         menuHome = GameObject.Find("Main Menu").transform.position;
         Debug.Log("menuHome = " + menuHome);
@@ -145,28 +145,28 @@ public class MGO : MonoBehaviour
             switch(diff)
             {
                 case 0: case 97: case 98: case 99:
-                    ((Image)dpad.GetComponent<Image>()).enabled = false;
-                    ((Image)dpad.GetComponent<Image>()).raycastTarget = false;
+                    dpad.GetComponent<Image>().enabled = false;
+                    dpad.GetComponent<Image>().raycastTarget = false;
 
-                    ((Image)GameObject.Find("r_bt").GetComponent<Image>()).raycastTarget = false;
-                    ((Image)GameObject.Find("n_bt").GetComponent<Image>()).raycastTarget = false;
-                    ((Image)GameObject.Find("l_bt").GetComponent<Image>()).raycastTarget = false;
-                    ((Image)GameObject.Find("d_bt").GetComponent<Image>()).raycastTarget = false;
+                    GameObject.Find("r_bt").GetComponent<Image>().raycastTarget = false;
+                    GameObject.Find("n_bt").GetComponent<Image>().raycastTarget = false;
+                    GameObject.Find("l_bt").GetComponent<Image>().raycastTarget = false;
+                    GameObject.Find("d_bt").GetComponent<Image>().raycastTarget = false;
 
                     break;
                 case 1: case 2: case 3: case 4: case 5: case 6: case 7: case 8:
                     if (hideMode == 0)
                     {
-                        ((Image)dpad.GetComponent<Image>()).enabled = true;
+                        dpad.GetComponent<Image>().enabled = true;
                     }
 
                    
 
-                    ((Image)dpad.GetComponent<Image>()).raycastTarget = true;
-                    ((Image)GameObject.Find("r_bt").GetComponent<Image>()).raycastTarget = true;
-                    ((Image)GameObject.Find("n_bt").GetComponent<Image>()).raycastTarget = true;
-                    ((Image)GameObject.Find("l_bt").GetComponent<Image>()).raycastTarget = true;
-                    ((Image)GameObject.Find("d_bt").GetComponent<Image>()).raycastTarget = true;
+                    dpad.GetComponent<Image>().raycastTarget = true;
+                    GameObject.Find("r_bt").GetComponent<Image>().raycastTarget = true;
+                    GameObject.Find("n_bt").GetComponent<Image>().raycastTarget = true;
+                    GameObject.Find("l_bt").GetComponent<Image>().raycastTarget = true;
+                    GameObject.Find("d_bt").GetComponent<Image>().raycastTarget = true;
 
                     break;
 
@@ -175,12 +175,12 @@ public class MGO : MonoBehaviour
 
                     if(ttIndex == 5)
                     {
-                        ((Image)dpad.GetComponent<Image>()).enabled = true;
-                        ((Image)dpad.GetComponent<Image>()).raycastTarget = true;
-                        ((Image)GameObject.Find("r_bt").GetComponent<Image>()).raycastTarget = true;
-                        ((Image)GameObject.Find("n_bt").GetComponent<Image>()).raycastTarget = true;
-                        ((Image)GameObject.Find("l_bt").GetComponent<Image>()).raycastTarget = true;
-                        ((Image)GameObject.Find("d_bt").GetComponent<Image>()).raycastTarget = true;
+                        dpad.GetComponent<Image>().enabled = true;
+                        dpad.GetComponent<Image>().raycastTarget = true;
+                        GameObject.Find("r_bt").GetComponent<Image>().raycastTarget = true;
+                        GameObject.Find("n_bt").GetComponent<Image>().raycastTarget = true;
+                        GameObject.Find("l_bt").GetComponent<Image>().raycastTarget = true;
+                        GameObject.Find("d_bt").GetComponent<Image>().raycastTarget = true;
                     }
                     break;
             }
@@ -607,10 +607,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = false;
+                        jumpBtnObj.GetComponent<Image>().enabled = false;
                     }
-                    ((Image)jumpBtnObj.GetComponent<Image>()).raycastTarget = false;
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = false;
+                    jumpBtnObj.GetComponent<Image>().raycastTarget = false;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = false;
                 }
                 break;
             case 1:
@@ -626,10 +626,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
                     }
                     
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
                 prevDiff = 1;
                 modeDescTxt.text = "Easy";
@@ -646,10 +646,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
                     }
                    
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
                 modeDescTxt.text = "Med";
                 break;
@@ -665,10 +665,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
                     }
                     
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
                 break;
             case 4:
@@ -688,10 +688,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
                     }
                    
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
               
                 break;
@@ -705,9 +705,9 @@ public class MGO : MonoBehaviour
 
                 if (controlIndex == 0 && ttIndex == 6)
                 {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
 
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
               
                 break;
@@ -723,10 +723,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
                     }
                     
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
                 break;
             case 6:
@@ -740,10 +740,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
                     }
                     
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
                 break;
             case 7:
@@ -757,10 +757,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
                     }
                     
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
                 break;
             case 8:
@@ -774,10 +774,10 @@ public class MGO : MonoBehaviour
                 {
                     if(hideMode == 0)
                     {
-                        ((Image)jumpBtnObj.GetComponent<Image>()).enabled = true;
+                        jumpBtnObj.GetComponent<Image>().enabled = true;
                     }
                    
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = true;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = true;
                 }
                 break;
 
@@ -800,10 +800,10 @@ public class MGO : MonoBehaviour
                 control = false;
                 if (controlIndex == 0)
                 {
-                    ((Image)jumpBtnObj.GetComponent<Image>()).enabled = false;
+                    jumpBtnObj.GetComponent<Image>().enabled = false;
 
-                    ((Image)jumpBtnObj.GetComponent<Image>()).raycastTarget = false;
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = false;
+                    jumpBtnObj.GetComponent<Image>().raycastTarget = false;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = false;
                 }
                 break;
             case 98:
@@ -816,10 +816,10 @@ public class MGO : MonoBehaviour
                 control = false;
                 if (controlIndex == 0)
                 {
-                    ((Image)jumpBtnObj.GetComponent<Image>()).enabled = false;
+                    jumpBtnObj.GetComponent<Image>().enabled = false;
 
-                    ((Image)jumpBtnObj.GetComponent<Image>()).raycastTarget = false;
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = false;
+                    jumpBtnObj.GetComponent<Image>().raycastTarget = false;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = false;
                 }
                 break;
             case 99:
@@ -833,10 +833,10 @@ public class MGO : MonoBehaviour
 
                 if (controlIndex == 0)
                 {
-                    ((Image)jumpBtnObj.GetComponent<Image>()).enabled = false;
+                    jumpBtnObj.GetComponent<Image>().enabled = false;
 
-                    ((Image)jumpBtnObj.GetComponent<Image>()).raycastTarget = false;
-                    ((Image)GameObject.Find("Actual Jump Btn").GetComponent<Image>()).raycastTarget = false;
+                    jumpBtnObj.GetComponent<Image>().raycastTarget = false;
+                    GameObject.Find("Actual Jump Btn").GetComponent<Image>().raycastTarget = false;
                 }
 
                 switch (prevDiff)
@@ -947,7 +947,7 @@ public class MGO : MonoBehaviour
         player = GameObject.Find("Player").GetComponent<Rigidbody>();
         playerStart = player.transform;
         z = player.transform.position.z;
-        x = player.transform.position.x; ;
+        x = player.transform.position.x;
         y = player.transform.position.y;
         moveSpeed = 3f;
         airborn = false;
@@ -1007,9 +1007,9 @@ public class MGO : MonoBehaviour
                     GameObject.Find("tt4").transform.position = Vector3.Lerp(GameObject.Find("tt4").transform.position, menuHome, Time.deltaTime * 2);
                     GameObject.Find("Main Camera").transform.position = Vector3.Lerp(GameObject.Find("Main Camera").transform.position, new Vector3(-10f, 15f, -10f), Time.deltaTime * 0.75f);
                     
-                    ((Text)GameObject.Find("ScoreTxt").GetComponent<Text>()).CrossFadeAlpha(0f, 0f, true);
-                    ((Text)GameObject.Find("modeDescTxt").GetComponent<Text>()).CrossFadeAlpha(0f, 0f, true);
-                    ((Text)GameObject.Find("recordTxt").GetComponent<Text>()).CrossFadeAlpha(0f, 0f, true);
+                    GameObject.Find("ScoreTxt").GetComponent<Text>().CrossFadeAlpha(0f, 0f, true);
+                    GameObject.Find("modeDescTxt").GetComponent<Text>().CrossFadeAlpha(0f, 0f, true);
+                    GameObject.Find("recordTxt").GetComponent<Text>().CrossFadeAlpha(0f, 0f, true);
                 }
 
                 if (ttIndex == 5)
@@ -1059,9 +1059,9 @@ public class MGO : MonoBehaviour
                     scoreTxt.text = "Score: 0";
                     recordTxt.text = "Record: 0";
 
-                    ((Text)GameObject.Find("ScoreTxt").GetComponent<Text>()).CrossFadeAlpha(1f, 1f, true);
-                    ((Text)GameObject.Find("modeDescTxt").GetComponent<Text>()).CrossFadeAlpha(1f, 1f, true);
-                    ((Text)GameObject.Find("recordTxt").GetComponent<Text>()).CrossFadeAlpha(1f, 1f, true);
+                    GameObject.Find("ScoreTxt").GetComponent<Text>().CrossFadeAlpha(1f, 1f, true);
+                    GameObject.Find("modeDescTxt").GetComponent<Text>().CrossFadeAlpha(1f, 1f, true);
+                    GameObject.Find("recordTxt").GetComponent<Text>().CrossFadeAlpha(1f, 1f, true);
 
 
                 }
@@ -1092,14 +1092,14 @@ public class MGO : MonoBehaviour
                 case 1:
 
                     int spawnCasual = Random.Range(0, 6);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnCasual], whatToSpawnPrefab[spawnCasual].transform.position, whatToSpawnPrefab[spawnCasual].transform.rotation) as GameObject;
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnCasual], whatToSpawnPrefab[spawnCasual].transform.position, whatToSpawnPrefab[spawnCasual].transform.rotation);
                     spawnTimer = 5f;
 
                     break;
                 case 2:
 
                     int spawnEasy = Random.Range(0, 6);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnEasy], whatToSpawnPrefab[spawnEasy].transform.position, whatToSpawnPrefab[spawnEasy].transform.rotation) as GameObject;
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnEasy], whatToSpawnPrefab[spawnEasy].transform.position, whatToSpawnPrefab[spawnEasy].transform.rotation);
                     spawnTimer = 4f;
 
                     break;
@@ -1107,14 +1107,14 @@ public class MGO : MonoBehaviour
 
                     int spawnMed = Random.Range(7, 16);
                     Debug.Log("spawnindex = " + spawnMed);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnMed], whatToSpawnPrefab[spawnMed].transform.position, whatToSpawnPrefab[spawnMed].transform.rotation) as GameObject;
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnMed], whatToSpawnPrefab[spawnMed].transform.position, whatToSpawnPrefab[spawnMed].transform.rotation);
                     spawnTimer = 4f;
 
                     break;
                 case 4:
 
                     int spawnCrashV24 = Random.Range(1, 1);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnCrashV24], whatToSpawnPrefab[spawnCrashV24].transform.position, whatToSpawnPrefab[spawnCrashV24].transform.rotation) as GameObject;
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnCrashV24], whatToSpawnPrefab[spawnCrashV24].transform.position, whatToSpawnPrefab[spawnCrashV24].transform.rotation);
                     spawnTimer = 7f;
 
                     break;
@@ -1123,21 +1123,21 @@ public class MGO : MonoBehaviour
 
                     int spawnHard = Random.Range(7, 16);
                     Debug.Log("spawnindex = " + spawnHard);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnHard], whatToSpawnPrefab[spawnHard].transform.position, whatToSpawnPrefab[spawnHard].transform.rotation) as GameObject;
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnHard], whatToSpawnPrefab[spawnHard].transform.position, whatToSpawnPrefab[spawnHard].transform.rotation);
                     spawnTimer = 2.5f;
 
                     break;
                 case 6:
 
                     int vCruel = Random.Range(16, 29);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vCruel], whatToSpawnPrefab[vCruel].transform.position, whatToSpawnPrefab[vCruel].transform.rotation) as GameObject;
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vCruel], whatToSpawnPrefab[vCruel].transform.position, whatToSpawnPrefab[vCruel].transform.rotation);
                     spawnTimer = 2.25f;
                     break;
 
                 case 7:
 
                     int vInsane = Random.Range(16, 29);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vInsane], whatToSpawnPrefab[vInsane].transform.position, whatToSpawnPrefab[vInsane].transform.rotation) as GameObject;
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vInsane], whatToSpawnPrefab[vInsane].transform.position, whatToSpawnPrefab[vInsane].transform.rotation);
                     spawnTimer = 2f;
 
                     break;
@@ -1177,7 +1177,7 @@ public class MGO : MonoBehaviour
                     {
                         newSpawnTimer = 1.5f;
                     }
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vSurvival], whatToSpawnPrefab[vSurvival].transform.position, whatToSpawnPrefab[vSurvival].transform.rotation) as GameObject;
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vSurvival], whatToSpawnPrefab[vSurvival].transform.position, whatToSpawnPrefab[vSurvival].transform.rotation);
                     spawnTimer = newSpawnTimer;
 
                     break;
@@ -1393,8 +1393,8 @@ public class MGO : MonoBehaviour
     public void controlIndex0Btn()
     {
         controlIndex = 0;
-        ((Image)GameObject.Find("c00").GetComponent<Image>()).enabled = true;
-        ((Image)GameObject.Find("c01").GetComponent<Image>()).enabled = false;
+        GameObject.Find("c00").GetComponent<Image>().enabled = true;
+        GameObject.Find("c01").GetComponent<Image>().enabled = false;
 
         joystickObj.SetActive(false);
         dpad.SetActive(true);
@@ -1403,8 +1403,8 @@ public class MGO : MonoBehaviour
     public void controlIndex1Btn()
     {
         controlIndex = 1;
-        ((Image)GameObject.Find("c00").GetComponent<Image>()).enabled = false;
-        ((Image)GameObject.Find("c01").GetComponent<Image>()).enabled = true;
+        GameObject.Find("c00").GetComponent<Image>().enabled = false;
+        GameObject.Find("c01").GetComponent<Image>().enabled = true;
 
         joystickObj.SetActive(true);
         dpad.SetActive(false);
