@@ -1091,59 +1091,59 @@ public class MGO : MonoBehaviour
 
                 case 1:
 
-                    int spawnCasual = Random.Range(0, 6);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnCasual], whatToSpawnPrefab[spawnCasual].transform.position, whatToSpawnPrefab[spawnCasual].transform.rotation);
+                    int spawnEasy = Random.Range(0, 6);
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnEasy], whatToSpawnPrefab[spawnEasy].transform.position, whatToSpawnPrefab[spawnEasy].transform.rotation);
                     spawnTimer = 5f;
 
                     break;
                 case 2:
 
-                    int spawnEasy = Random.Range(0, 6);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnEasy], whatToSpawnPrefab[spawnEasy].transform.position, whatToSpawnPrefab[spawnEasy].transform.rotation);
+                    int spawnMed = Random.Range(0, 6);
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnMed], whatToSpawnPrefab[spawnMed].transform.position, whatToSpawnPrefab[spawnMed].transform.rotation);
                     spawnTimer = 4f;
 
                     break;
                 case 3:
 
-                    int spawnMed = Random.Range(7, 16);
-                    Debug.Log("spawnindex = " + spawnMed);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnMed], whatToSpawnPrefab[spawnMed].transform.position, whatToSpawnPrefab[spawnMed].transform.rotation);
+                    int spawnHard = Random.Range(7, 16);
+                    Debug.Log("spawnindex = " + spawnHard);
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnHard], whatToSpawnPrefab[spawnHard].transform.position, whatToSpawnPrefab[spawnHard].transform.rotation);
                     spawnTimer = 4f;
 
                     break;
                 case 4:
 
-                    int spawnCrashV24 = Random.Range(1, 1);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnCrashV24], whatToSpawnPrefab[spawnCrashV24].transform.position, whatToSpawnPrefab[spawnCrashV24].transform.rotation);
+                    int spawnCasual = Random.Range(1, 1);
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnCasual], whatToSpawnPrefab[spawnCasual].transform.position, whatToSpawnPrefab[spawnCasual].transform.rotation);
                     spawnTimer = 7f;
 
                     break;
 
                 case 5:
 
-                    int spawnHard = Random.Range(7, 16);
-                    Debug.Log("spawnindex = " + spawnHard);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnHard], whatToSpawnPrefab[spawnHard].transform.position, whatToSpawnPrefab[spawnHard].transform.rotation);
+                    int spawnVeryHard = Random.Range(7, 16);
+                    Debug.Log("spawnindex = " + spawnVeryHard);
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnVeryHard], whatToSpawnPrefab[spawnVeryHard].transform.position, whatToSpawnPrefab[spawnVeryHard].transform.rotation);
                     spawnTimer = 2.5f;
 
                     break;
                 case 6:
 
-                    int vCruel = Random.Range(16, 29);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vCruel], whatToSpawnPrefab[vCruel].transform.position, whatToSpawnPrefab[vCruel].transform.rotation);
+                    int spawnCruel = Random.Range(16, 29);
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnCruel], whatToSpawnPrefab[spawnCruel].transform.position, whatToSpawnPrefab[spawnCruel].transform.rotation);
                     spawnTimer = 2.25f;
                     break;
 
                 case 7:
 
-                    int vInsane = Random.Range(16, 29);
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vInsane], whatToSpawnPrefab[vInsane].transform.position, whatToSpawnPrefab[vInsane].transform.rotation);
+                    int spawnInsane = Random.Range(16, 29);
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnInsane], whatToSpawnPrefab[spawnInsane].transform.position, whatToSpawnPrefab[spawnInsane].transform.rotation);
                     spawnTimer = 2f;
 
                     break;
                 case 8:
 
-                    int vSurvival = Random.Range(0, 29);
+                    int spawnSurvival = Random.Range(0, 29);
 
                     if (newScore <= 5)
                     {
@@ -1177,7 +1177,7 @@ public class MGO : MonoBehaviour
                     {
                         newSpawnTimer = 1.5f;
                     }
-                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[vSurvival], whatToSpawnPrefab[vSurvival].transform.position, whatToSpawnPrefab[vSurvival].transform.rotation);
+                    whatToSpawnClone[0] = Instantiate(whatToSpawnPrefab[spawnSurvival], whatToSpawnPrefab[spawnSurvival].transform.position, whatToSpawnPrefab[spawnSurvival].transform.rotation);
                     spawnTimer = newSpawnTimer;
 
                     break;
