@@ -4,7 +4,7 @@ public class Walls : MonoBehaviour {
 
     float wallSpeed; //wall speed, in each difficulty
     int diff; //current difficulty, also in alot of the other classes
-    private float spawnTimer = 5f, newWallSpeed; //used for infinite
+    private float speedUpTimer = 5f, newWallSpeed; //used for infinite
     MGO master;
     bool coCheck; //this is used to make sure wee only update score once per wall
 
@@ -59,10 +59,10 @@ public class Walls : MonoBehaviour {
                 break;
 
             case 8: //inifnite
-                spawnTimer -= Time.deltaTime; //keep speeding it up every 5 seconds
-                if (spawnTimer <= 0 )
+                speedUpTimer -= Time.deltaTime; //keep speeding it up every 5 seconds
+                if (speedUpTimer <= 0 )
                 {
-                    spawnTimer = 5f;
+                    speedUpTimer = 5f;
                     newWallSpeed = newWallSpeed + 0.3f;
                     Debug.Log("new wall speed is: " + newWallSpeed);
                 }
